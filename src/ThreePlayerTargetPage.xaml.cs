@@ -1,0 +1,60 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace Tap_Em_Up
+{
+    public partial class ThreePlayerTargetPage : PhoneApplicationPage
+    {
+        // Constructor
+
+        int ch3;
+        public ThreePlayerTargetPage()
+        {
+            InitializeComponent();
+            ch3 = 1;
+            
+            InputScope input = new InputScope();
+            InputScopeName inputt = new InputScopeName();
+            inputt.NameValue = InputScopeNameValue.Number;
+            input.Names.Add(inputt);
+            textBox1.InputScope=input;
+
+        }
+        protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+        }
+
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            String h=textBox1.Text;
+            if (h == null)
+            {
+                MessageBox.Show("Please enter a number between 1 and 1000");
+            }
+            else
+            {
+                try
+                {
+                    ch3 = Convert.ToInt32(h);
+                    if (ch3 <= 0 || ch3 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
+                    else { NavigationService.Navigate(new Uri("/player3.xaml?id=" + ch3, UriKind.Relative)); }
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Please enter a number between 1 and 1000");
+                }
+                catch (OverflowException)
+                {
+                    MessageBox.Show("Please enter a number between 1 and 1000");
+                }
+            }
+        }
+
+        
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace Tap_Em_Up
+{
+    public partial class player3 : PhoneApplicationPage
+    {
+        int count1, count2,count3,n;
+        string str;
+        // Constructor
+        public player3()
+        {
+            InitializeComponent();
+            
+        }
+        protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+        }
+
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            count1++;
+            textBlock1.Text = Convert.ToString(count1);
+            if (count1 == n)
+            {
+                MessageBoxResult msg = MessageBox.Show("Red wins!", "Tap Master!", MessageBoxButton.OK);
+                if (msg == MessageBoxResult.OK)
+                {
+                    NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+                }
+            }
+        }
+
+        private void button3_Click(object sender, RoutedEventArgs e)
+        {
+            count2++;
+            textBlock2.Text = Convert.ToString(count2);
+            if (count2 == n)
+            {
+                MessageBoxResult msg = MessageBox.Show("Green wins!", "Tap Master!", MessageBoxButton.OK);
+                if (msg == MessageBoxResult.OK)
+                {
+                    NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+                }
+            }
+        }
+
+        private void button2_Click(object sender, RoutedEventArgs e)
+        {
+            count3++;
+            textBlock3.Text = Convert.ToString(count3);
+            if (count3 == n)
+            {
+                MessageBoxResult msg = MessageBox.Show("Blue wins!", "Tap Master!", MessageBoxButton.OK);
+                if (msg == MessageBoxResult.OK)
+                {
+                    NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+                }
+            }
+        }
+
+        private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
+        {
+            str = NavigationContext.QueryString["id"];
+            n=Convert.ToInt32(str);
+            MessageBox.Show(n + " Taps to win!");
+        }
+    }
+}
