@@ -67,6 +67,17 @@ namespace Tap_Em_Up.Tests
         }
 
         [Fact]
+        public void TwoPlayersRaceToTheTarget()
+        {
+            string screens = Play("tap button1", "tap button2", "type textBox1 abc", "tap button1", "type textBox1 3", "tap button1",
+                "tap button1", "tap button1", "tap button2", "tap button1");
+
+            Assert.Contains("textBox1: abc\n[button1] Go\n** Please enter a number between 1 and 1000\n== tgt1\n", screens);
+            Assert.Contains("** 3 Taps to win!\n== player2\n", screens);
+            Assert.Contains("** Winner: Red beats Blue by 2 Points!\n== MainPage\n", screens);
+        }
+
+        [Fact]
         public void ThreePlayersRaceToTheTarget()
         {
             string screens = Play("tap button1", "tap button3", "tap button1", "type textBox1 2", "tap button1",

@@ -1,0 +1,57 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace Tap_Em_Up
+{
+    public partial class tgt1 : PhoneApplicationPage
+    {
+        int ch2;
+        // Constructor
+        public tgt1()
+        {
+            InitializeComponent();
+
+            ch2 = 1;
+
+            InputScope input = new InputScope();
+            InputScopeName inputt = new InputScopeName();
+            inputt.NameValue = InputScopeNameValue.Number;
+            input.Names.Add(inputt);
+            textBox1.InputScope=input;
+        }
+        protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
+        }
+
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+            String h = textBox1.Text;
+            if (h == null)
+            {
+                MessageBox.Show("Please enter a number between 1 and 1000");
+            }
+            else
+            {
+                try
+                {
+                    ch2 = Convert.ToInt32(h);
+                    if (ch2 <= 0 || ch2 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
+                    else { NavigationService.Navigate(new Uri("/player2.xaml?id=" + ch2, UriKind.Relative)); }
+                }
+                catch (FormatException)
+                {
+                    MessageBox.Show("Please enter a number between 1 and 1000");
+                }
+                catch (OverflowException)
+                {
+                    MessageBox.Show("Please enter a number between 1 and 1000");
+                }
+            }
+        }
+    }
+}
