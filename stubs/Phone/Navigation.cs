@@ -26,11 +26,6 @@ namespace Microsoft.Phone.Controls
     public class PhoneApplicationFrame : FrameworkElement
     {
         internal readonly NavigationService NavigationService = new NavigationService();
-
-        public bool Navigate(Uri source)
-        {
-            return NavigationService.Navigate(source);
-        }
     }
 }
 
