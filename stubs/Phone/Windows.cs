@@ -114,7 +114,6 @@ namespace System.Windows.Input
 {
     public enum InputScopeNameValue
     {
-        Default,
         Number
     }
 
