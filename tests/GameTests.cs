@@ -41,6 +41,20 @@ namespace Tap_Em_Up.Tests
         }
 
         [Fact]
+        public void BackOnAGameOrTargetPageGoesToTheMainMenu()
+        {
+            string screens = Play("tap button1", "tap button1", "back", "tap button1", "tap button2", "back",
+                "tap button1", "tap button2", "type textBox1 1", "tap button1", "back", "tap button1", "tap button3", "back",
+                "tap button1", "tap button3", "type textBox1 1", "tap button1", "back", "tap button1", "tap button4", "back",
+                "tap button1", "tap button4", "type textBox1 1", "tap button1", "back", "back");
+
+            Assert.Equal(new[] { "MainPage", "selection", "player1", "MainPage", "selection", "tgt1", "MainPage",
+                "selection", "tgt1", "tgt1", "player2", "MainPage", "selection", "ThreePlayerTargetPage", "MainPage",
+                "selection", "ThreePlayerTargetPage", "ThreePlayerTargetPage", "player3", "MainPage", "selection", "FourPlayerTargetPage", "MainPage",
+                "selection", "FourPlayerTargetPage", "FourPlayerTargetPage", "player4", "MainPage", "(the app has closed)" }, Pages(screens));
+        }
+
+        [Fact]
         public void HelpTellsHowToPlay()
         {
             Assert.Contains("== help\nHow to play\n", Play("tap button3"));

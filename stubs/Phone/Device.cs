@@ -36,9 +36,8 @@ namespace Microsoft.Phone
                 else if (line == "back")
                 {
                     CancelEventArgs e = new CancelEventArgs();
-                    int shown = navigation.Shown;
                     navigation.Content.OnBackKeyPress(e);
-                    if (!e.Cancel && navigation.Shown == shown && !navigation.GoBack())
+                    if (!e.Cancel && !navigation.GoBack())
                     {
                         Console.WriteLine("== (the app has closed)");
                         return;

@@ -48,9 +48,6 @@ namespace System.Windows.Navigation
         readonly Stack<JournalEntry> backStack = new Stack<JournalEntry>();
         JournalEntry current;
 
-        // How many pages have been shown, so that the back key knows whether a page navigated itself.
-        internal int Shown;
-
         internal PhoneApplicationPage Content
         {
             get { return current.Page; }
@@ -103,7 +100,6 @@ namespace System.Windows.Navigation
         void Show(JournalEntry entry)
         {
             current = entry;
-            Shown++;
             foreach (FrameworkElement control in entry.Page.Children)
             {
                 control.RaiseLoaded();
