@@ -18,9 +18,9 @@ namespace Tap_Em_Up
             ch4 = 1;
             
             InputScope input = new InputScope();
-            InputScopeName inputt = new InputScopeName();
-            inputt.NameValue = InputScopeNameValue.Number;
-            input.Names.Add(inputt);
+            InputScopeName inputName = new InputScopeName();
+            inputName.NameValue = InputScopeNameValue.Number;
+            input.Names.Add(inputName);
             textBox1.InputScope=input;
         }
         protected override void OnBackKeyPress(System.ComponentModel.CancelEventArgs e)
