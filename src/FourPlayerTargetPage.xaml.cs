@@ -31,8 +31,8 @@ namespace Tap_Em_Up
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            String h = textBox1.Text;
-            if (h == null)
+            String text = textBox1.Text;
+            if (text == null)
             {
                 MessageBox.Show("Please enter a number between 1 and 1000");
             }
@@ -40,7 +40,7 @@ namespace Tap_Em_Up
             {
                 try
                 {
-                    ch4 = Convert.ToInt32(h);
+                    ch4 = Convert.ToInt32(text);
                     if (ch4 <= 0 || ch4 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
                     else { NavigationService.Navigate(new Uri("/player4.xaml?id=" + ch4, UriKind.Relative)); }
                 }

@@ -32,8 +32,8 @@ namespace Tap_Em_Up
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            String h=textBox1.Text;
-            if (h == null)
+            String text=textBox1.Text;
+            if (text == null)
             {
                 MessageBox.Show("Please enter a number between 1 and 1000");
             }
@@ -41,7 +41,7 @@ namespace Tap_Em_Up
             {
                 try
                 {
-                    ch3 = Convert.ToInt32(h);
+                    ch3 = Convert.ToInt32(text);
                     if (ch3 <= 0 || ch3 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
                     else { NavigationService.Navigate(new Uri("/player3.xaml?id=" + ch3, UriKind.Relative)); }
                 }
