@@ -9,13 +9,13 @@ namespace Tap_Em_Up
 {
     public partial class FourPlayerTargetPage : PhoneApplicationPage
     {
-        int ch4;
+        int target;
         // Constructor
         public FourPlayerTargetPage()
         {
             InitializeComponent();
             
-            ch4 = 1;
+            target = 1;
             
             InputScope input = new InputScope();
             InputScopeName inputName = new InputScopeName();
@@ -40,9 +40,9 @@ namespace Tap_Em_Up
             {
                 try
                 {
-                    ch4 = Convert.ToInt32(text);
-                    if (ch4 <= 0 || ch4 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
-                    else { NavigationService.Navigate(new Uri("/player4.xaml?id=" + ch4, UriKind.Relative)); }
+                    target = Convert.ToInt32(text);
+                    if (target <= 0 || target > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
+                    else { NavigationService.Navigate(new Uri("/player4.xaml?id=" + target, UriKind.Relative)); }
                 }
                 catch (FormatException)
                 {

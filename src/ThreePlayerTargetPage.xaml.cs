@@ -11,11 +11,11 @@ namespace Tap_Em_Up
     {
         // Constructor
 
-        int ch3;
+        int target;
         public ThreePlayerTargetPage()
         {
             InitializeComponent();
-            ch3 = 1;
+            target = 1;
             
             InputScope input = new InputScope();
             InputScopeName inputName = new InputScopeName();
@@ -41,9 +41,9 @@ namespace Tap_Em_Up
             {
                 try
                 {
-                    ch3 = Convert.ToInt32(text);
-                    if (ch3 <= 0 || ch3 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
-                    else { NavigationService.Navigate(new Uri("/player3.xaml?id=" + ch3, UriKind.Relative)); }
+                    target = Convert.ToInt32(text);
+                    if (target <= 0 || target > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
+                    else { NavigationService.Navigate(new Uri("/player3.xaml?id=" + target, UriKind.Relative)); }
                 }
                 catch (FormatException)
                 {

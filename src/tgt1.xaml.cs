@@ -9,13 +9,13 @@ namespace Tap_Em_Up
 {
     public partial class tgt1 : PhoneApplicationPage
     {
-        int ch2;
+        int target;
         // Constructor
         public tgt1()
         {
             InitializeComponent();
 
-            ch2 = 1;
+            target = 1;
 
             InputScope input = new InputScope();
             InputScopeName inputName = new InputScopeName();
@@ -40,9 +40,9 @@ namespace Tap_Em_Up
             {
                 try
                 {
-                    ch2 = Convert.ToInt32(text);
-                    if (ch2 <= 0 || ch2 > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
-                    else { NavigationService.Navigate(new Uri("/player2.xaml?id=" + ch2, UriKind.Relative)); }
+                    target = Convert.ToInt32(text);
+                    if (target <= 0 || target > 1000) { MessageBox.Show("Please enter a number between 1 and 1000"); }
+                    else { NavigationService.Navigate(new Uri("/player2.xaml?id=" + target, UriKind.Relative)); }
                 }
                 catch (FormatException)
                 {
