@@ -9,7 +9,6 @@ namespace Tap_Em_Up
     public partial class player3 : PhoneApplicationPage
     {
         int count1, count2,count3,n;
-        string str;
         // Constructor
         public player3()
         {
@@ -66,8 +65,7 @@ namespace Tap_Em_Up
 
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            str = NavigationContext.QueryString["id"];
-            n=Convert.ToInt32(str);
+            n=Convert.ToInt32(NavigationContext.QueryString["id"]);
             MessageBox.Show(n + " Taps to win!");
         }
     }
