@@ -13,7 +13,6 @@ namespace Tap_Em_Up
         int count;
         int past;
         string res;
-        string exist;
         // Constructor
         public player1()
         {
@@ -94,9 +93,8 @@ namespace Tap_Em_Up
             {
                 using (StreamReader store = new StreamReader(storage.OpenFile(storageFile, FileMode.Open, FileAccess.Read)))
                 {
-                    exist = store.ReadToEnd();
+                    past = Convert.ToInt32(store.ReadToEnd());
                 }
-                past = Convert.ToInt32(exist);
             }
 
             if (past < count)
