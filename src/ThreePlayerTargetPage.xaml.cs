@@ -9,9 +9,8 @@ namespace Tap_Em_Up
 {
     public partial class ThreePlayerTargetPage : PhoneApplicationPage
     {
-        // Constructor
-
         int target;
+        // Constructor
         public ThreePlayerTargetPage()
         {
             InitializeComponent();
